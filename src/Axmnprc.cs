@@ -44,8 +44,7 @@ namespace Axpelvolor
 				throw new AxHost.InvalidActiveXStateException("numberOfRegions", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			
-			int returnValue = ocx.numberOfRegions();
-			return returnValue;
+			return ocx.numberOfRegions();
 		}
 		
 		/// <summary>
@@ -65,8 +64,7 @@ namespace Axpelvolor
 				throw new AxHost.InvalidActiveXStateException("getRegionData", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			
-			bool returnValue = ocx.getRegionData(regionid, ref regioncode, ref regionname, ref currencyid, ref hashkey);
-			return returnValue;
+			return ocx.getRegionData(regionid, ref regioncode, ref regionname, ref currencyid, ref hashkey);
 		}
 		
 		public virtual int numberOfCurrencies() {
@@ -74,8 +72,7 @@ namespace Axpelvolor
 				throw new AxHost.InvalidActiveXStateException("numberOfCurrencies", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			
-			int returnValue = ocx.numberOfCurrencies();
-			return returnValue;
+			return ocx.numberOfCurrencies();
 		}
 		
 		public virtual void getCurrencyList(ref int numcurrencies, ref Array currencyid, ref Array currencycode, ref Array currencyname) {
@@ -93,8 +90,7 @@ namespace Axpelvolor
 				throw new AxHost.InvalidActiveXStateException("getCurrencyData", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			
-			bool returnValue = ocx.getCurrencyData(currencyid, ref currencycode, ref currencyname);
-			return returnValue;
+			return ocx.getCurrencyData(currencyid, ref currencycode, ref currencyname);
 		}
 
 
@@ -104,8 +100,7 @@ namespace Axpelvolor
 				throw new AxHost.InvalidActiveXStateException("getCNFactor", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			
-			bool returnValue = ocx.getCNFactor(regionid, prodtypeid, prodid, ref cnfactor);
-			return returnValue;
+			return ocx.getCNFactor(regionid, prodtypeid, prodid, ref cnfactor);
 		}
 
 
@@ -183,7 +178,7 @@ namespace Axpelvolor
         /// </summary>
         protected override void AttachInterfaces() {
             try {
-                this.ocx = ((pelvolor._welvedex)(this.GetOcx()));
+                this.ocx = (pelvolor._welvedex)this.GetOcx();
             }
             catch (Exception) {
             }
